@@ -12,7 +12,7 @@ namespace GooglePlayGames {
 		public static PlayGamesPlatform Instance = new PlayGamesPlatform ();
 		public static bool DebugLogEnabled;
 		public bool refusesSignIn;
-		public bool authenticated;
+		bool authenticated;
 		public readonly List<string> calls = new List<string> ();
 		public readonly List<string> unlocked = new List<string> ();
 		public readonly Dictionary<string, long> scores = new Dictionary<string, long> ();
