@@ -1,5 +1,4 @@
-// The engine's part for the menu scene: builds the scene, loads the saved progress given as Key=Value,
-// then runs Start, one OnGUI frame, and one OnGUI frame for each click given as x,y.
+// The engine's part for the menu scene, as the README's Start tells.
 using UnityEngine;
 
 public static class MenuScene {

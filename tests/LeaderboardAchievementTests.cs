@@ -21,12 +21,15 @@ public class LeaderboardAchievementTests {
 	}
 
 	[Fact]
-	public void FirstLaunchSignsInOnceAndRemembersIt ()
+	public void FirstLaunchSignsInAndLaterLaunchesRenewIt ()
 	{
 		scene.SendMessage ("Start");
-		scene.SendMessage ("Start");
-		Assert.Equal (new[] { "Authenticate: signed in" }, platform.calls);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Authenticated"));
+		PlayGamesPlatform later = PlayGamesPlatform.Instance = new PlayGamesPlatform ();
+		Save (("Level4", 2));
+		scene.SendMessage ("Start");
+		scene.SendMessage ("OnGUI");
+		Assert.Equal (new[] { "level-4" }, later.unlocked);
 	}
 
 	[Fact]
@@ -34,8 +37,11 @@ public class LeaderboardAchievementTests {
 	{
 		foreach (string level in new[] { "Level4", "Level5", "Level7", "Level8", "Level9", "Level10", "Level11", "Level12", "Level13", "Level15" })
 			Save ((level, 2));
-		Save (("HeadShots", 100), ("TotalKills", 100), ("Gold", 100), ("TotalCash", 20000), ("Cash", 5000), ("HealthPacks", 100), ("AmmoPacks", 1000), ("AllheadShots", 2));
 		scene.SendMessage ("Start");
+		Social.Active = new PlayGamesPlatform ();
+		scene.SendMessage ("OnGUI");
+		Social.Active = platform;
+		Save (("HeadShots", 100), ("TotalKills", 100), ("Gold", 100), ("TotalCash", 20000), ("Cash", 5000), ("HealthPacks", 100), ("AmmoPacks", 1000), ("AllheadShots", 2));
 		scene.SendMessage ("OnGUI");
 		scene.SendMessage ("OnGUI");
 		Assert.Equal (new[] { "level-4", "level-5", "level-7", "level-8", "level-9", "level-10", "level-11", "level-12", "level-13", "level-15",
@@ -72,6 +78,7 @@ public class LeaderboardAchievementTests {
 	{
 		platform.refusesSignIn = true;
 		Save (("Level4", 2), ("PostScore", 1));
+		scene.SendMessage ("Start");
 		scene.SendMessage ("Start");
 		scene.SendMessage ("OnGUI");
 		Assert.Equal (new[] { "Authenticate: refused" }, platform.calls);
