@@ -51,7 +51,7 @@ namespace GooglePlayGames {
 		public void ReportScore (long score, string board, Action<bool> callback)
 		{
 			Take ("ReportScore " + board + " " + score);
-			if (authenticated && !(scores.TryGetValue (board, out long best) && best >= score))
+			if (authenticated && (!scores.TryGetValue (board, out long best) || score > best))
 				scores[board] = score;
 			callback (authenticated);
 		}
