@@ -26,7 +26,7 @@ namespace GooglePlayGames {
 			get { return this; }
 		}
 
-		void Take (string call)
+		void Log (string call)
 		{
 			calls.Add (call);
 			if (DebugLogEnabled)
@@ -36,13 +36,13 @@ namespace GooglePlayGames {
 		public void Authenticate (Action<bool> callback)
 		{
 			authenticated = !refusesSignIn;
-			Take ("Authenticate: " + (authenticated ? "signed in" : "refused"));
+			Log ("Authenticate: " + (authenticated ? "signed in" : "refused"));
 			callback (authenticated);
 		}
 
 		public void ReportProgress (string achievementID, double progress, Action<bool> callback)
 		{
-			Take ("ReportProgress " + achievementID + " " + progress);
+			Log ("ReportProgress " + achievementID + " " + progress);
 			if (authenticated && progress >= 100 && !unlocked.Contains (achievementID))
 				unlocked.Add (achievementID);
 			callback (authenticated);
@@ -50,7 +50,7 @@ namespace GooglePlayGames {
 
 		public void ReportScore (long score, string board, Action<bool> callback)
 		{
-			Take ("ReportScore " + board + " " + score);
+			Log ("ReportScore " + board + " " + score);
 			if (authenticated && (!scores.TryGetValue (board, out long best) || score > best))
 				scores[board] = score;
 			callback (authenticated);
@@ -58,13 +58,13 @@ namespace GooglePlayGames {
 
 		public void ShowAchievementsUI ()
 		{
-			Take ("ShowAchievementsUI");
+			Log ("ShowAchievementsUI");
 			Console.WriteLine (authenticated ? "Achievements unlocked: " + string.Join (", ", unlocked) : "Achievements: not signed in");
 		}
 
 		public void ShowLeaderboardUI ()
 		{
-			Take ("ShowLeaderboardUI");
+			Log ("ShowLeaderboardUI");
 			Console.WriteLine (authenticated ? "Leaderboards: " + string.Join (", ", scores) : "Leaderboards: not signed in");
 		}
 	}
